@@ -247,9 +247,9 @@ namespace TubePlayer.Classes
             }
             // An unknown ID or an empty FileName gives "".
             if (result == "") return "";
-            // A URL without a backslash means a web download stored under Data. Otherwise the URL
-            // is the local path, as AddFLVFile stores it.
-            if (url.IndexOf("\\")<0)
+            // A URL that is not a local path (no backslash, not rooted) means a web download
+            // stored under Data. Otherwise the URL is the local path, as AddFLVFile stores it.
+            if (url.IndexOf("\\")<0 && !Path.IsPathRooted(url))
             {
                 result = System.AppDomain.CurrentDomain.BaseDirectory + "Data\\" + result;
             }
