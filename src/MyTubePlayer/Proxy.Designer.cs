@@ -107,6 +107,8 @@ namespace MyTubePlayer
             this.checkBoxDefaultProxy.Text = "Use default system proxy";
             this.checkBoxDefaultProxy.UseVisualStyleBackColor = true;
             this.checkBoxDefaultProxy.CheckStateChanged += new System.EventHandler(this.checkBoxDefaultProxy_CheckStateChanged);
+            // Mono raises only CheckedChanged when Checked is set in code, as Proxy_Shown does.
+            this.checkBoxDefaultProxy.CheckedChanged += new System.EventHandler(this.checkBoxDefaultProxy_CheckStateChanged);
             // 
             // Proxy
             // 

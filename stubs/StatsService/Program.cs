@@ -95,6 +95,7 @@ namespace StatsService
             byte[] answer = Encoding.UTF8.GetBytes("<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"" + SoapNs + "\"><soap:Body>"
                 + "<" + method + "Response xmlns=\"" + Ns + "\">" + body + "</" + method + "Response></soap:Body></soap:Envelope>");
             ctx.Response.ContentType = "text/xml; charset=utf-8";
+            ctx.Response.ContentLength64 = answer.Length;
             ctx.Response.OutputStream.Write(answer, 0, answer.Length);
         }
 

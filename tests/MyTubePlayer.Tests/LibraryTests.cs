@@ -27,28 +27,31 @@ namespace MyTubePlayer.Tests
         [Fact]
         public void StartListsTheLibraryInTheMainWindow()
         {
-            VideosDB db = NewLibrary("Videos.xml");
-            db.Add("First clip", "", "http://video.invalid/first.flv", "first.flv");
-            db.Add("Second clip", "", "http://video.invalid/second.flv", "second.flv");
-            db.Save();
-
-            string listed = "";
-            Timer timer = new Timer();
-            timer.Tick += delegate
+            UI.Run(delegate
             {
-                foreach (Form f in Application.OpenForms)
-                    if (f is MainForm)
-                    {
-                        foreach (ListViewItem item in UI.Get<ListView>(f, "listViewVideos").Items) listed += item.Text + ";";
-                        f.Close();
-                        break;
-                    }
-            };
-            timer.Start();
-            typeof(MainForm).Assembly.EntryPoint.Invoke(null, null);
-            timer.Stop();
+                VideosDB db = NewLibrary("Videos.xml");
+                db.Add("First clip", "", "http://video.invalid/first.flv", "first.flv");
+                db.Add("Second clip", "", "http://video.invalid/second.flv", "second.flv");
+                db.Save();
 
-            Assert.Equal("First clip;Second clip;", listed);
+                string listed = "";
+                Timer timer = new Timer();
+                timer.Tick += delegate
+                {
+                    foreach (Form f in Application.OpenForms)
+                        if (f is MainForm)
+                        {
+                            foreach (ListViewItem item in UI.Get<ListView>(f, "listViewVideos").Items) listed += item.Text + ";";
+                            f.Close();
+                            break;
+                        }
+                };
+                timer.Start();
+                typeof(MainForm).Assembly.EntryPoint.Invoke(null, null);
+                timer.Stop();
+
+                Assert.Equal("First clip;Second clip;", listed);
+            });
         }
 
         [Fact]

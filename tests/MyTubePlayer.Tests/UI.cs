@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -17,6 +19,34 @@ namespace MyTubePlayer.Tests
     static class UI
     {
         public static string DataDir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data");
+
+        static BlockingCollection<Action> work = new BlockingCollection<Action>();
+
+        static UI()
+        {
+            Thread main = new Thread(delegate () { foreach (Action body in work.GetConsumingEnumerable()) body(); });
+            main.IsBackground = true;
+            main.SetApartmentState(ApartmentState.STA);
+            main.Start();
+        }
+
+        /// <summary>
+        /// Runs a test's body on the one thread kept for forms, as the program's main thread is:
+        /// forms made on pool threads would leave them a Windows Forms context.
+        /// </summary>
+        public static void Run(Action body)
+        {
+            Exception error = null;
+            ManualResetEvent done = new ManualResetEvent(false);
+            work.Add(delegate
+            {
+                try { body(); }
+                catch (Exception e) { error = e; }
+                done.Set();
+            });
+            done.WaitOne();
+            if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
+        }
 
         public static T Get<T>(object form, string field)
         {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
+using System.Threading;
 using MyTubePlayer;
 
 namespace TubePlayer.Classes
@@ -71,6 +72,9 @@ namespace TubePlayer.Classes
             catch (Exception)
             {
                 if (LoadingEnded != null) LoadingEnded(this, false);
+                // The failure's dialogs leave a Windows Forms context on this pool thread; under
+                // Mono, web requests that later continue on it would wait for it forever.
+                SynchronizationContext.SetSynchronizationContext(null);
                 return;
             }
             if (LoadingEnded != null) LoadingEnded(this, true);
