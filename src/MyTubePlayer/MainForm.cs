@@ -101,16 +101,21 @@ namespace MyTubePlayer
         {
             int ID = SelectedID();
             if (ID == 0) return;
-            SendToCell formSend = new SendToCell();
-            formSend._CurrentFilePath = Videos.getVideoPath(ID);
-            formSend._CurrentFileTitle = Videos.getVideoTitle(ID);
-            formSend.ShowDialog();
+            // Dialogs are disposed here: under Mono a finalized dialog can bring the program down.
+            using (SendToCell formSend = new SendToCell())
+            {
+                formSend._CurrentFilePath = Videos.getVideoPath(ID);
+                formSend._CurrentFileTitle = Videos.getVideoTitle(ID);
+                formSend.ShowDialog();
+            }
         }
 
         private void buttonProxy_Click(object sender, EventArgs e)
         {
-            Proxy formProxy = new Proxy();
-            formProxy.ShowDialog();
+            using (Proxy formProxy = new Proxy())
+            {
+                formProxy.ShowDialog();
+            }
         }
     }
 }

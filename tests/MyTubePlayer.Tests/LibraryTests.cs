@@ -16,7 +16,7 @@ namespace MyTubePlayer.Tests
 
         static string MadeFolder()
         {
-            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            string dir = UI.NewFolder();
             Directory.CreateDirectory(Path.Combine(dir, "sub"));
             File.WriteAllText(Path.Combine(dir, "top.flv"), "FLV");
             File.WriteAllText(Path.Combine(dir, "sub", "nested.flv"), "FLV");

@@ -13,7 +13,7 @@ namespace MyTubePlayer.Tests
     /// </summary>
     public class ServiceFixture : IDisposable
     {
-        public stub::StatsService.Service Service = new stub::StatsService.Service("http://127.0.0.1:18085/", Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString()));
+        public stub::StatsService.Service Service = new stub::StatsService.Service("http://127.0.0.1:18085/", UI.NewFolder());
 
         public ServiceFixture() { Service.Start(); }
 
@@ -32,7 +32,7 @@ namespace MyTubePlayer.Tests
 
         static string MadeVideo(string text)
         {
-            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".flv");
+            string path = Path.Combine(UI.NewFolder(), "video.flv");
             File.WriteAllText(path, text);
             return path;
         }
@@ -151,7 +151,7 @@ namespace MyTubePlayer.Tests
         public void HasherGivesTheSha1OfAFileOrEmpty()
         {
             Assert.Equal("A9993E364706816ABA3E25717850C26C9CD0D89D", MTPWebSite.HASHer.GetSHA1Hash(MadeVideo("abc")));
-            Assert.Equal("", MTPWebSite.HASHer.GetSHA1Hash(Path.Combine(Path.GetTempPath(), "missing.flv")));
+            Assert.Equal("", MTPWebSite.HASHer.GetSHA1Hash(Path.Combine(UI.NewFolder(), "missing.flv")));
         }
     }
 }

@@ -20,10 +20,21 @@ namespace MyTubePlayer.Tests
     {
         public static string DataDir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data");
 
+        /// <summary>
+        /// A fresh folder for the files a test makes, under the temporary folder.
+        /// </summary>
+        public static string NewFolder()
+        {
+            return Directory.CreateDirectory(Path.Combine(TempDir, Guid.NewGuid().ToString())).FullName;
+        }
+
+        static string TempDir = Path.Combine(Path.GetTempPath(), "MyTubePlayer.Tests");
+
         static BlockingCollection<Action> work = new BlockingCollection<Action>();
 
         static UI()
         {
+            if (Directory.Exists(TempDir)) Directory.Delete(TempDir, true);
             Thread main = new Thread(delegate () { foreach (Action body in work.GetConsumingEnumerable()) body(); });
             main.IsBackground = true;
             main.SetApartmentState(ApartmentState.STA);
