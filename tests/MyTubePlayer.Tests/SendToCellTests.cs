@@ -52,8 +52,8 @@ namespace MyTubePlayer.Tests
         {
             List<string> closed = UI.Dismissing(() => UI.Call(form, "buttonSendvalidation_Click"));
             Assert.Equal(FormState.ValidationCodeSent, form.CurrentState);
-            string code = Regex.Match(File.ReadAllLines(service.SmsLog)[File.ReadAllLines(service.SmsLog).Length - 1], @"code: (\d+)").Groups[1].Value;
-            UI.Get<TextBox>(form, "textBoxPhoneCode").Text = withRightCode ? code : "000000";
+            MatchCollection codes = Regex.Matches(File.ReadAllText(service.SmsLog), @"code: (\d+)");
+            UI.Get<TextBox>(form, "textBoxPhoneCode").Text = withRightCode ? codes[codes.Count - 1].Groups[1].Value : "000000";
             closed.AddRange(UI.Dismissing(() => UI.Call(form, "buttonConfirmCode_Click")));
             return closed;
         }
@@ -86,8 +86,9 @@ namespace MyTubePlayer.Tests
 
                 form = Open("001-(555) 100-0001", video);
                 Assert.Equal(FormState.ValidationDone, form.CurrentState);
-                Assert.Contains(link, Send(form, false));
-                Assert.Contains("File size: 15 bytes", Send(form, false));
+                string shown = Send(form, false);
+                Assert.Contains(link, shown);
+                Assert.Contains("File size: 15 bytes", shown);
                 form.Close();
             });
         }
