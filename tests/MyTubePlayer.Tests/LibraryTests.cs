@@ -59,7 +59,7 @@ namespace MyTubePlayer.Tests
         {
             string local = Path.Combine(MadeFolder(), "top.flv");
             VideosDB db = NewLibrary("LibraryTest.xml");
-            db.GetType().GetMethod("AddFLVFile", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(db, new object[] { local });
+            db.AddFLVFile(local);
             db.Add("clip", "", "http://video.invalid/clip.flv", "downloaded.flv");
             db.Add("gone", "", "http://video.invalid/gone.flv", "gone.flv");
             int localID = ID(db, 0), downloadedID = ID(db, 1), goneID = ID(db, 2);

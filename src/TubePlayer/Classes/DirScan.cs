@@ -11,15 +11,13 @@ namespace TubePlayer.Classes
         public VideosDB VideoDB;
 
         /// <summary>
-        /// Each file is added as AddFLVFile does; a file the DB already holds is skipped.
+        /// Each file is added by AddFLVFile; a file the DB already holds is skipped.
         /// </summary>
         public void Run()
         {
             foreach (string FileName in Directory.GetFiles(InitialFir, "*.flv", SearchOption.AllDirectories))
             {
-                if (VideoDB.ContainsUrl(FileName)) continue;
-                FileInfo fi = new FileInfo(FileName);
-                VideoDB.Add(fi.Name, "", FileName, fi.Name);
+                if (!VideoDB.ContainsUrl(FileName)) VideoDB.AddFLVFile(FileName);
             }
         }
     }

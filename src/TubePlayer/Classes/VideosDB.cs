@@ -323,7 +323,7 @@ namespace TubePlayer.Classes
         /// Get FLV file and add it to the DB
         /// </summary>
         /// <param name="FileName">FLV file name</param>
-        private void AddFLVFile(string FileName)
+        internal void AddFLVFile(string FileName)
         {
             FileInfo fi = new FileInfo(FileName);
             // The title is the file name with its extension. URL keeps the full path, which
