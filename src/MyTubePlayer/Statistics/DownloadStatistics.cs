@@ -48,12 +48,7 @@ namespace MyTubePlayer.Statistics
             out string error, out string linkTo3GP, out int size3GP, out bool accountLimitReached, out bool accountFound)
         {
             object[] results = this.Invoke("Send3gp", new object[] { phone, progGuid, fileHash, sendTo, prefix, title, userMessage });
-            error = (string)results[1];
-            linkTo3GP = (string)results[2];
-            size3GP = (int)results[3];
-            accountLimitReached = (bool)results[4];
-            accountFound = (bool)results[5];
-            return (bool)results[0];
+            return SendResults(results, out error, out linkTo3GP, out size3GP, out accountLimitReached, out accountFound);
         }
 
         /// <summary>
@@ -64,6 +59,15 @@ namespace MyTubePlayer.Statistics
             out string error, out string linkTo3GP, out int size3GP, out bool accountLimitReached, out bool accountFound)
         {
             object[] results = this.Invoke("Send3gpFull", new object[] { phone, progGuid, fileHash, sendTo, prefix, base64Content, title, userMessage });
+            return SendResults(results, out error, out linkTo3GP, out size3GP, out accountLimitReached, out accountFound);
+        }
+
+        /// <summary>
+        /// Send3gp and Send3gpFull answer the same values, in this order.
+        /// </summary>
+        private static bool SendResults(object[] results,
+            out string error, out string linkTo3GP, out int size3GP, out bool accountLimitReached, out bool accountFound)
+        {
             error = (string)results[1];
             linkTo3GP = (string)results[2];
             size3GP = (int)results[3];
