@@ -41,7 +41,6 @@ namespace TubePlayer.Classes
         public void Download(string URL)
         {
             FileURL = URL;
-            string path = "";
             try
             {
                 WebRequest request = WebRequest.Create(URL);
@@ -51,7 +50,7 @@ namespace TubePlayer.Classes
                 {
                     FileTitle = Path.GetFileNameWithoutExtension(new Uri(URL).AbsolutePath);
                     FileLocation = Guid.NewGuid().ToString() + ".flv";
-                    path = Path.Combine(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data"), FileLocation);
+                    string path = Path.Combine(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data"), FileLocation);
                     if (LoadingStarted != null) LoadingStarted(this);
 
                     long total = response.ContentLength;
