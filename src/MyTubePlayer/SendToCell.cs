@@ -91,8 +91,8 @@ namespace MyTubePlayer
             {
                 MessageBox.Show("Process of sending video to your cell phone will take few minutes.", "Please be patient");
 
-                // The button stays disabled for the rest of this dialog. No path here turns it
-                // back on.
+                // The button stays disabled for the rest of this dialog, unless the send fails to
+                // start.
                 buttonSendVideo.Enabled = false;
 
                 // A new timer is made on every click and the previous one is not stopped here. The
@@ -164,6 +164,8 @@ namespace MyTubePlayer
             }
             catch (Exception)
             {
+                timerProgressBar.Stop();
+                buttonSendVideo.Enabled = true;
                 MessageBox.Show("Unable to start sending file to server.", "Error", MessageBoxButtons.OK);
             }
         }
@@ -180,6 +182,9 @@ namespace MyTubePlayer
             int Size3GP = e.Size3GP;
             bool AccountLimitExceeded = e.AccountLimitReached;
             bool AccountFound = e.AccountFound;
+
+            // A closed dialog has let go of its timer and has no window left to show the result.
+            if (timerProgressBar == null) return;
 
             this.BeginInvoke((MethodInvoker)delegate
             {
@@ -202,11 +207,9 @@ namespace MyTubePlayer
                     MessageBox.Show(ResStr, "Account limit error");
                 }
 
-                // The success message below is shown even when Result is false or the account was
-                // not found.
                 ShowUploadResults(Result, ResStr, Link3GP, Size3GP);
 
-                MessageBox.Show("File uploaded, you will get SMS with link in few seconds.", "Success");
+                if (Result) MessageBox.Show("File uploaded, you will get SMS with link in few seconds.", "Success");
             });
 
         }

@@ -115,13 +115,13 @@ namespace MyTubePlayer.Tests
                 SettingsBuilder.settings.PhoneIsValid = true;
                 SendToCell form = Open("001-(555) 100-0003", MadeVideo("never validated"));
                 Assert.Equal(FormState.ValidationDone, form.CurrentState);
-                TextBox big = UI.Get<TextBox>(form, "textBoxBig");
-                UI.Dismissing(delegate
+                List<string> closed = UI.Dismissing(delegate
                 {
                     UI.Call(form, "buttonSendVideo_Click");
                     UI.PumpUntil(() => form.CurrentState == FormState.Needvalidation);
                 });
                 Assert.False(SettingsBuilder.Load().PhoneIsValid);
+                Assert.DoesNotContain("Success", closed);
                 form.Close();
             });
         }
