@@ -24,9 +24,8 @@ namespace MTPWebSite
             try
             {
 
-                oFileStream = GetFileStream(pathName);
-                arrbytHashValue = oSHA1Hasher.ComputeHash(oFileStream);
-                oFileStream.Close();
+                using (oFileStream = GetFileStream(pathName))
+                    arrbytHashValue = oSHA1Hasher.ComputeHash(oFileStream);
 
                 strHashData = System.BitConverter.ToString(arrbytHashValue);
 
