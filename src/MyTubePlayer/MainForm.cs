@@ -86,7 +86,7 @@ namespace MyTubePlayer
             Videos.DownloadFromRemoteLocation(textBoxURL.Text);
         }
 
-        // Download events come on a worker thread
+        // Progress comes on the download's worker thread, its end on the window's thread
         private void Videos_LoadingProgressChanged(object sender, int currPercent)
         {
             this.BeginInvoke((MethodInvoker)delegate { progressBarDownload.Value = currPercent; });

@@ -21,15 +21,18 @@ namespace MyTubePlayer.Tests
         /// </summary>
         internal static System.Collections.Generic.List<string> Download(MainForm main, string url)
         {
-            bool ended = false;
-            main.Videos.LoadingEnded += delegate { ended = true; };
+            bool ended = false, offTheFormsThread = false;
+            main.Videos.LoadingStarted += delegate { offTheFormsThread |= main.InvokeRequired; };
+            main.Videos.LoadingEnded += delegate { ended = true; offTheFormsThread |= main.InvokeRequired; };
             UI.Get<TextBox>(main, "textBoxURL").Text = url;
-            return UI.Dismissing(delegate
+            System.Collections.Generic.List<string> closed = UI.Dismissing(delegate
             {
                 UI.Get<Button>(main, "buttonDownload").PerformClick();
                 UI.PumpUntil(() => ended);
                 Application.DoEvents();
             });
+            Assert.False(offTheFormsThread);
+            return closed;
         }
 
         [Fact]
@@ -62,14 +65,17 @@ namespace MyTubePlayer.Tests
             UI.Run(delegate
             {
                 int port;
-                HttpListener server = UI.Serve(new byte[1], out port);
+                HttpListener server = UI.Serve(new byte[100000], out port);
                 MainForm main = StartWithEmptyLibrary();
 
                 System.Collections.Generic.List<string> closed = Download(main, "http://127.0.0.1:" + port + "/missing.flv");
+                Assert.Contains("Supported Sites", closed);
+                Assert.Empty(main.Videos.Tables[0].Rows);
+
+                // This one breaks off after it started.
+                Assert.Contains("Supported Sites", Download(main, "http://127.0.0.1:" + port + "/broken.flv"));
                 main.Close();
                 server.Close();
-
-                Assert.Contains("Supported Sites", closed);
                 Assert.Empty(main.Videos.Tables[0].Rows);
             });
         }

@@ -109,7 +109,7 @@ namespace MyTubePlayer.Tests
 
         /// <summary>
         /// A web server on a loopback port that answers each GET with these bytes, or 404 for a
-        /// path that names "missing". The prefix http://*:PORT/ also takes proxied requests.
+        /// path that names "missing"; one that names "broken" breaks off halfway. The prefix http://*:PORT/ also takes proxied requests.
         /// </summary>
         public static HttpListener Serve(byte[] content, out int port)
         {
@@ -128,8 +128,10 @@ namespace MyTubePlayer.Tests
                             ctx.Response.StatusCode = 404;
                         else
                         {
+                            bool broken = ctx.Request.Url.AbsolutePath.Contains("broken");
                             ctx.Response.ContentLength64 = content.Length;
-                            ctx.Response.OutputStream.Write(content, 0, content.Length);
+                            ctx.Response.OutputStream.Write(content, 0, broken ? content.Length / 2 : content.Length);
+                            if (broken) { ctx.Response.Abort(); continue; }
                         }
                         ctx.Response.Close();
                     }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
-using System.Threading;
 using MyTubePlayer;
 
 namespace TubePlayer.Classes
@@ -65,15 +64,14 @@ namespace TubePlayer.Classes
                             done += read;
                             if (total > 0 && LoadingProgressChanged != null) LoadingProgressChanged(this, (int)(done * 100 / total));
                         }
+                        // A connection dropped early can read as the end of the data.
+                        if (total > 0 && done < total) throw new IOException("The download broke off.");
                     }
                 }
             }
             catch (Exception)
             {
                 if (LoadingEnded != null) LoadingEnded(this, false);
-                // The failure's dialogs leave a Windows Forms context on this pool thread; under
-                // Mono, web requests that later continue on it would wait for it forever.
-                SynchronizationContext.SetSynchronizationContext(null);
                 return;
             }
             if (LoadingEnded != null) LoadingEnded(this, true);

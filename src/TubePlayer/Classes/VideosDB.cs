@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using System.Data;
+using System.Threading;
 using MyTubePlayer;
 
 namespace TubePlayer.Classes
@@ -20,6 +21,9 @@ namespace TubePlayer.Classes
         private delegate bool DownloaderDelegate(string URL);
 
         public VideoDownloaderCollection Downloads; //Sequence of Downloads for manage 
+
+        // Context of the thread that made the library: its rows and dialogs belong there.
+        private SynchronizationContext uiContext = SynchronizationContext.Current ?? new SynchronizationContext();
 
         // Load Progress Events
         public event LoadProgressEventHandler LoadingProgressChanged; 
@@ -108,10 +112,14 @@ namespace TubePlayer.Classes
             Downloads.Remove(vd);
             if (!IsSucess)
             {
+                // A row added at the start goes again with its failed download.
+                foreach (DataRow Row in this.Tables[0].Select())
+                    if (vd.FileLocation != "" && Row["FileName"].ToString() == vd.FileLocation) this.Tables[0].Rows.Remove(Row);
                 MessageBox.Show("Download failed!");
                 SupportedSites formSites = new SupportedSites();
                 // ShowDialog blocks, so LoadingEnded is raised only after the dialog is closed.
                 formSites.ShowDialog();
+                formSites.Dispose();
             }
             if (LoadingEnded != null) LoadingEnded(sender,IsSucess);
         }
@@ -224,8 +232,9 @@ namespace TubePlayer.Classes
         {
             VideoDownloader vd = new VideoDownloader();
             vd.LoadingProgressChanged += new LoadProgressEventHandler(vd_LoadingProgressChanged);
-            vd.LoadingEnded += new LoadEndEventHandler(vd_LoadingEnded);
-            vd.LoadingStarted += new LoadStartEventHandler(vd_LoadingStarted);
+            // Start and end come on this worker thread; they are handled on the library's own.
+            vd.LoadingEnded += delegate(object s, bool ok) { uiContext.Send(delegate { vd_LoadingEnded(s, ok); }, null); };
+            vd.LoadingStarted += delegate(object s) { uiContext.Send(delegate { vd_LoadingStarted(s); }, null); };
             vd.Download(URL);
             return true;
         }
