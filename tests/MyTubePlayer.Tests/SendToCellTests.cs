@@ -149,6 +149,28 @@ namespace MyTubePlayer.Tests
         }
 
         [Fact]
+        public void UploadThatFailsOnTheWayEndsAsAFailedSend()
+        {
+            int port;
+            System.Net.HttpListener server = UI.Serve(new byte[1], out port);
+            Statistics.DownloadStatistics dss = new Statistics.DownloadStatistics();
+            dss.Url = "http://127.0.0.1:" + port + "/WS/DownloadStatistics.asmx";
+            System.Threading.ManualResetEvent ended = new System.Threading.ManualResetEvent(false);
+            bool result = true;
+            string error = "";
+            dss.Send3gpFullCompleted += delegate (object sender, Statistics.Send3gpFullCompletedEventArgs e)
+            {
+                try { result = e.Result; error = e.Error; }
+                finally { ended.Set(); }
+            };
+            dss.Send3gpFullAsync("1", "guid", "HASH", "1", "Cool video: ", "", "My clip", "");
+            Assert.True(ended.WaitOne(20000));
+            server.Close();
+            Assert.False(result);
+            Assert.NotEqual("", error);
+        }
+
+        [Fact]
         public void HasherGivesTheSha1OfAFileOrEmpty()
         {
             Assert.Equal("A9993E364706816ABA3E25717850C26C9CD0D89D", MTPWebSite.HASHer.GetSHA1Hash(MadeVideo("abc")));

@@ -85,8 +85,11 @@ namespace MyTubePlayer.Statistics
         private void OnSend3gpFullOperationCompleted(object arg)
         {
             InvokeCompletedEventArgs invokeArgs = (InvokeCompletedEventArgs)arg;
+            // A call that failed on the way, such as a connection lost during the upload, answers
+            // as a failed send with the failure's message.
+            object[] results = invokeArgs.Error == null ? invokeArgs.Results : new object[] { false, invokeArgs.Error.Message, "", 0, false, true };
             if (Send3gpFullCompleted != null)
-                Send3gpFullCompleted(this, new Send3gpFullCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                Send3gpFullCompleted(this, new Send3gpFullCompletedEventArgs(results, null, invokeArgs.Cancelled, invokeArgs.UserState));
         }
 
         [SoapDocumentMethod(Ns + "RegisterEndDownloading", RequestNamespace = Ns, ResponseNamespace = Ns)]
@@ -104,8 +107,8 @@ namespace MyTubePlayer.Statistics
     public delegate void Send3gpFullCompletedEventHandler(object sender, Send3gpFullCompletedEventArgs e);
 
     /// <summary>
-    /// The out values of Send3gpFull. Error is the service's message, as in Send3gp, and hides the
-    /// base class's exception.
+    /// The out values of Send3gpFull. Error is the service's message, as in Send3gp, or that of a
+    /// call that failed on the way; it hides the base class's exception.
     /// </summary>
     public class Send3gpFullCompletedEventArgs : AsyncCompletedEventArgs
     {
