@@ -239,10 +239,9 @@ namespace MyTubePlayer
         /// </summary>
         private void timerProgressBar_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
         {
-            MethodInvoker barMover = null;
             try
             {
-                this.BeginInvoke(barMover ?? (barMover = delegate
+                this.BeginInvoke((MethodInvoker)delegate
                 {
                     progressBarSendVideo.PerformStep();
                     // The bar wraps back to 1 at 99, so it loops and never fills. Maximum is 100.
@@ -250,7 +249,7 @@ namespace MyTubePlayer
                     {
                         progressBarSendVideo.Value = 1;
                     }
-                }));
+                });
             }
             catch
             {
