@@ -46,11 +46,11 @@ namespace MyTubePlayer
         {
             // The designer starts the check box as checked, so both boxes begin disabled. If the
             // saved setting is also checked, Shown raises no change event and this state stays.
-            EnableDiable();
+            EnableDisable();
         }
 
         //Disable or enable proxy address and port boxes
-        private void EnableDiable()
+        private void EnableDisable()
         {
             if (checkBoxDefaultProxy.Checked)
             {
@@ -70,7 +70,7 @@ namespace MyTubePlayer
         /// </summary>
         private void checkBoxDefaultProxy_CheckStateChanged(object sender, EventArgs e)
         {
-            EnableDiable();
+            EnableDisable();
         }
 
     }
