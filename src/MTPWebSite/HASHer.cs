@@ -12,36 +12,30 @@ namespace MTPWebSite
         /// </summary>
         public static string GetSHA1Hash(string pathName)
         {
-            string sha1HashResult = "";
             string strHashData = "";
 
             byte[] arrbytHashValue;
-            FileStream oFileStream = null;
 
-            System.Security.Cryptography.SHA1CryptoServiceProvider oSHA1Hasher =
-                       new System.Security.Cryptography.SHA1CryptoServiceProvider();
+            SHA1CryptoServiceProvider oSHA1Hasher = new SHA1CryptoServiceProvider();
 
             try
             {
 
-                using (oFileStream = GetFileStream(pathName))
+                using (FileStream oFileStream = GetFileStream(pathName))
                     arrbytHashValue = oSHA1Hasher.ComputeHash(oFileStream);
 
-                strHashData = System.BitConverter.ToString(arrbytHashValue);
+                strHashData = BitConverter.ToString(arrbytHashValue);
 
 
                 // BitConverter gives "0A-1B-..."; removing the dashes gives "0A1B...".
                 strHashData = strHashData.Replace("-", "");
-                sha1HashResult = strHashData;
             }
             catch (Exception)
             {
-
-               
                 return "";
             }
 
-            return sha1HashResult;
+            return strHashData;
         }
 
         private static FileStream GetFileStream(string pathName)
