@@ -86,7 +86,7 @@ namespace TubePlayer.Classes
         {
             try
             {
-                VideosDB DBTest = new VideosDB(DBFile);
+                new VideosDB(DBFile);
             }
             catch
             {
@@ -224,7 +224,7 @@ namespace TubePlayer.Classes
        
             // DownloadProxy runs on a thread-pool thread. The result is never collected, so true
             // only means the download was queued.
-            IAsyncResult result = DownloadFromRemote.BeginInvoke(URL, null, null);
+            DownloadFromRemote.BeginInvoke(URL, null, null);
             return true;
         }
 
