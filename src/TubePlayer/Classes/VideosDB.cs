@@ -241,13 +241,13 @@ namespace TubePlayer.Classes
         /// <summary>
         /// Returns the path of video file by his ID.
         /// </summary>
-        public string getVideoPath(int p)
+        public string getVideoPath(int ID)
         {
             string result="";
             string url = "";
             foreach (DataRow Row in this.Tables[0].Rows)
             {
-                if (Convert.ToInt32(Row["ID"]) == p)
+                if (Convert.ToInt32(Row["ID"]) == ID)
                 {
                     result = Row["FileName"].ToString();
                     url = Row["URL"].ToString();
@@ -272,14 +272,14 @@ namespace TubePlayer.Classes
         /// <summary>
         /// Returns the tilte of video file by his ID.
         /// </summary>
-        /// <param name="p">Video file ID for search</param>
+        /// <param name="ID">Video file ID for search</param>
         /// <returns>Video title</returns>
-        public string getVideoTitle(int p)
+        public string getVideoTitle(int ID)
         {                   
             string result = "";
             foreach (DataRow Row in this.Tables[0].Rows)
             {
-                if (Convert.ToInt32(Row["ID"]) == p)
+                if (Convert.ToInt32(Row["ID"]) == ID)
                 {
                     result = Row["Title"].ToString();
                     break;
@@ -291,11 +291,11 @@ namespace TubePlayer.Classes
         /// <summary>
         /// Returns Title even if no row matched. The change is not saved to disk.
         /// </summary>
-        public string setVideoTitle(int p, string Title)
+        public string setVideoTitle(int ID, string Title)
         {
             foreach (DataRow Row in this.Tables[0].Rows)
             {
-                if (Convert.ToInt32(Row["ID"]) == p)
+                if (Convert.ToInt32(Row["ID"]) == ID)
                 {
                    Row["Title"] = Title;
                     break;
