@@ -87,7 +87,7 @@ namespace MyTubePlayer.Tests
             string dir = MadeFolder();
             VideosDB db = NewLibrary("ScanTest.xml");
             DirScan scan = new DirScan();
-            scan.InitialFir = dir;
+            scan.InitialDir = dir;
             scan.VideoDB = db;
             scan.Run();
             scan.Run();

@@ -3,11 +3,11 @@ using System.IO;
 namespace TubePlayer.Classes
 {
     /// <summary>
-    /// Adds every .flv file under InitialFir and its sub-folders to VideoDB.
+    /// Adds every .flv file under InitialDir and its sub-folders to VideoDB.
     /// </summary>
     internal class DirScan
     {
-        public string InitialFir;
+        public string InitialDir;
         public VideosDB VideoDB;
 
         /// <summary>
@@ -15,7 +15,7 @@ namespace TubePlayer.Classes
         /// </summary>
         public void Run()
         {
-            foreach (string FileName in Directory.GetFiles(InitialFir, "*.flv", SearchOption.AllDirectories))
+            foreach (string FileName in Directory.GetFiles(InitialDir, "*.flv", SearchOption.AllDirectories))
             {
                 if (!VideoDB.ContainsUrl(FileName)) VideoDB.AddFLVFile(FileName);
             }

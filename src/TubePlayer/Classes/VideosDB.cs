@@ -352,7 +352,7 @@ namespace TubePlayer.Classes
             {
                 // Scanning and adding are left to DirScan, which gets this DB to add rows to.
                 DirScan DS = new DirScan();
-                DS.InitialFir = FBD.SelectedPath;
+                DS.InitialDir = FBD.SelectedPath;
                 DS.VideoDB = this;
                 DS.Run();
             }
